@@ -10,7 +10,15 @@ public class AppEventHandler : MonoBehaviour
 
 	void Awake () {
 		Instance = this;
-		AlleTro.Bridge.OnTransactionFinished += (productId, paid) => OnTransactionFinished?.Invoke(paid);
+		AlleTro.Bridge.OnTransactionFinished += onTransactionFinished;
+	}
+
+	void OnDestroy () {
+		AlleTro.Bridge.OnTransactionFinished -= onTransactionFinished;
+	}
+
+	void onTransactionFinished (string productId, bool paid) {
+		OnTransactionFinished?.Invoke(paid);
 	}
 
 	void OnApplicationPause (bool paused) {

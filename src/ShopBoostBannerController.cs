@@ -88,9 +88,9 @@ public class ShopBoostBannerController : MonoBehaviour
 	}
 
 	void buyPack (string packId){
-		// The handler removes itself when a transaction finishes.
-		AppEventHandler.Instance.OnTransactionFinished += onTransactionFinished;
 		if(PatternSystem.instance.GetLoadingComplete() == true){
+			// The handler removes itself when a transaction finishes.
+			AppEventHandler.Instance.OnTransactionFinished += onTransactionFinished;
 			ShopCharacter.instance.buying = true;
 			AlleTro.Bridge.buyProduct(packId);
 		}

@@ -12,6 +12,10 @@ public class ShopCharacter : MonoBehaviour
 		AlleTro.Bridge.OnTransactionFinished += onTransactionFinished;
 	}
 
+	void OnDestroy () {
+		AlleTro.Bridge.OnTransactionFinished -= onTransactionFinished;
+	}
+
 	public bool IsStarterPackUnlocked () {
 		return GameData.Get("StarterPackUnlocked") == "True";
 	}

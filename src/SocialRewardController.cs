@@ -32,6 +32,10 @@ public class SocialRewardController : MonoBehaviour
 		enableSocialNetworksButtons();
 	}
 
+	void OnDestroy () {
+		AlleTro.Bridge.OnPackageInstalled -= checkPackageInstalled;
+	}
+
 	private void enableSocialNetworksButtons(){
 		AlleTro.Bridge.addEventListener("PACKAGE_INSTALLED");
 		// Subscribed before initGuiFor asks for install checks, so no reply is missed.

@@ -4,7 +4,6 @@ using AlleTro;
 using UnityEngine;
 using Xunit;
 
-// Each test loads the menu scene through the start and reads what it prints.
 public class MenuTests
 {
 	const string Banner = "ShopBoostBannerController ", Social = "SocialRewardController ", Return = "AppEventHandler OnApplicationPause false";
@@ -20,7 +19,6 @@ public class MenuTests
 		File.WriteAllText(Path.Combine(Application.persistentDataPath, "GameData.txt"), data);
 	}
 
-	// With no line, the scene loads.
 	static string Run (string line = null) {
 		StringWriter output = new StringWriter();
 		Console.SetOut(output);
